@@ -1,8 +1,6 @@
 using System;
 using Microsoft.SmallBasic.Library;
 
-namespace SmallBasicCompiler
-{
     internal sealed partial class _SmallBasicProgram
     {
         /// <summary>
@@ -149,4 +147,3 @@ namespace SmallBasicCompiler
             Controls.SetSize(showex6, 160, 30);
         }
     }
-}
