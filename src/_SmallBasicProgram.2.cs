@@ -46,9 +46,8 @@ internal sealed partial class _SmallBasicProgram
         while (true)
         {
             min_wait_cycles = TextWindow.ReadNumber();
-            // The check accepts 1 to 100, while the prompt above and the message below both give 4
-            // as the minimum, so an entry of 1, 2 or 3 is accepted here.
-            if (!((min_wait_cycles < 1) | (min_wait_cycles > 100)))
+            // The check accepts 4 to 100, as the prompt above and the message below both say.
+            if (!((min_wait_cycles < 4) | (min_wait_cycles > 100)))
             {
                 break;
             }
@@ -349,8 +348,8 @@ internal sealed partial class _SmallBasicProgram
         GraphicsWindow.DrawText(540, 570, range_inhib);
         GraphicsWindow.DrawText(540, 610, chevsurv);
         GraphicsWindow.DrawText(540, 650, max_passes);
-        // The offset is drawn at the same point as max_passes, so the two values overlap.
-        GraphicsWindow.DrawText(540, 650, offset);
+        // The offset is drawn on its own row, beside its caption at y 690.
+        GraphicsWindow.DrawText(540, 690, offset);
         // The start button is only made visible after all parameters have been accepted and
         // displayed.
         Controls.ShowControl(genrt);

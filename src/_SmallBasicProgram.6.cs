@@ -213,40 +213,38 @@ T.Write("Can't propagate DOWN!");
 ///<Summary>randomize_last_wait_cycle</Summary>
 internal static void randomize_last_wait_cycle()
 {
-// The four checks run in sequence, and each one sets the state the next check tests. One call
-// therefore runs all four and ends with initial_wait back at "SHORT", with the "MEDIUM_D" ranges
-// of 0.4 to 0.6. For required_wait_cycles = 50 that gives low_range 20 and high_range 30.
+// One call takes one step of the rotation SHORT, MEDIUM_U, LONG, MEDIUM_D and uses that step's
+// range. For required_wait_cycles = 50 the "SHORT" step gives low_range 1 and high_range 10.
 if (Primitive.ConvertToBoolean(initial_wait == "SHORT"))
 {
 initial_wait = "MEDIUM_U";
 low_range = 1;
 high_range = Math.Round(Primitive.GetArrayValue(required_wait_cycles, whichgen) * (0.200));
 }
-if (Primitive.ConvertToBoolean(initial_wait == "MEDIUM_U"))
+else if (Primitive.ConvertToBoolean(initial_wait == "MEDIUM_U"))
 {
 initial_wait = "LONG";
 low_range = Math.Round(Primitive.GetArrayValue(required_wait_cycles, whichgen) * (0.400));
 high_range = Math.Round(Primitive.GetArrayValue(required_wait_cycles, whichgen) * (0.600));
 }
-if (Primitive.ConvertToBoolean(initial_wait == "LONG"))
+else if (Primitive.ConvertToBoolean(initial_wait == "LONG"))
 {
 initial_wait = "MEDIUM_D";
 low_range = Math.Round(Primitive.GetArrayValue(required_wait_cycles, whichgen) * (0.600));
 high_range = Math.Round(Primitive.GetArrayValue(required_wait_cycles, whichgen) * (0.800));
 }
-if (Primitive.ConvertToBoolean(initial_wait == "MEDIUM_D"))
+else if (Primitive.ConvertToBoolean(initial_wait == "MEDIUM_D"))
 {
 initial_wait = "SHORT";
 low_range = Math.Round(Primitive.GetArrayValue(required_wait_cycles, whichgen) * (0.400));
 high_range = Math.Round(Primitive.GetArrayValue(required_wait_cycles, whichgen) * (0.600));
 }
-// The draw is repeated until it reaches a fresh random number up to low_range. Both bounds are
-// drawn again each pass, so the result is random in distribution and not clamped to a fixed range.
+// The draw is repeated until it reaches low_range, so the result lies from low_range to high_range.
 do
 {
 curwaitcyclesthisgen = Math.GetRandomNumber(high_range);
 }
-while (Primitive.ConvertToBoolean(curwaitcyclesthisgen < Math.GetRandomNumber(low_range)));
+while (Primitive.ConvertToBoolean(curwaitcyclesthisgen < low_range));
 last_wait_cycle = Primitive.SetArrayValue(curwaitcyclesthisgen, last_wait_cycle, whichgen);
 }
 ///<Summary>reset_and_show_controls</Summary>
