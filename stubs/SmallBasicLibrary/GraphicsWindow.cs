@@ -11,6 +11,7 @@ namespace Microsoft.SmallBasic.Library
     public static class GraphicsWindow
     {
         private static readonly object sync = new object();
+        private static readonly object starting = new object();
         private static readonly Dictionary<string, Color> colors = new Dictionary<string, Color>(StringComparer.OrdinalIgnoreCase);
         private static Form form;
         private static Canvas canvas;
@@ -209,7 +210,7 @@ namespace Microsoft.SmallBasic.Library
 
         private static void EnsureWindow()
         {
-            lock (sync)
+            lock (starting)
             {
                 if (form != null)
                 {
