@@ -29,10 +29,7 @@ public class JobTests
     [Fact]
     public void HelpButtonShowsItsTextTitledWithItsCaption()
     {
-        RunningProgram.Click("DISCLAIMER & LICENSE");
-        RunningProgram.Message message = RunningProgram.WaitForMessage();
-        RunningProgram.CloseMessage();
-        RunningProgram.WaitIdle();
+        RunningProgram.Message message = RunningProgram.ClickForMessage("DISCLAIMER & LICENSE");
         Assert.Equal("DISCLAIMER & LICENSE", message.Title);
         Assert.Contains("The software is provided under MIT License.", message.Text);
     }
@@ -87,10 +84,7 @@ public class JobTests
     [Fact]
     public void DescribePresetShowsItsSettingsTitledWithItsName()
     {
-        RunningProgram.Click("Descr. 4");
-        RunningProgram.Message message = RunningProgram.WaitForMessage();
-        RunningProgram.CloseMessage();
-        RunningProgram.WaitIdle();
+        RunningProgram.Message message = RunningProgram.ClickForMessage("Descr. 4");
         Assert.Equal("COALESCENT BANDS, HIGH COLLISION RATE, COLLISION CONTROL OFF", message.Title);
         Assert.Equal("One Rendering, Random, Small Filled Flammules, Collision Check OFF, Reticulation Disabled, Coalescent Bands Emerging", message.Text);
     }

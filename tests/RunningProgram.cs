@@ -95,6 +95,16 @@ internal static class RunningProgram
         return message;
     }
 
+    /// <summary>Clicks a button whose job shows a message, reads the message, and closes it with OK.</summary>
+    public static Message ClickForMessage(string caption)
+    {
+        Click(caption);
+        Message message = WaitForMessage();
+        CloseMessage();
+        WaitIdle();
+        return message;
+    }
+
     public static void CloseMessage() => OnWindow(() => ((Button)OpenMessage().AcceptButton).PerformClick());
 
     public static string[] VisibleButtons() => OnWindow(() => Buttons().Where(b => b.Visible).Select(b => b.Text).ToArray());

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -12,7 +13,8 @@ namespace Microsoft.SmallBasic.Library
     {
         private static readonly object sync = new object();
         private static readonly object starting = new object();
-        private static readonly Dictionary<string, Color> colors = new Dictionary<string, Color>(StringComparer.OrdinalIgnoreCase);
+        private static readonly Dictionary<string, Color> colors = Enum.GetValues(typeof(KnownColor)).Cast<KnownColor>()
+            .ToDictionary(known => known.ToString(), Color.FromKnownColor, StringComparer.OrdinalIgnoreCase);
         private static Form form;
         private static Canvas canvas;
         private static Bitmap bitmap;
@@ -24,37 +26,31 @@ namespace Microsoft.SmallBasic.Library
 
         public static Primitive Title
         {
-            get => Call(() => form.Text);
             set => Invoke(() => form.Text = value.ToString());
         }
 
         public static Primitive Left
         {
-            get => Call(() => form.Left);
             set => Invoke(() => form.Left = (int)value.Number);
         }
 
         public static Primitive Top
         {
-            get => Call(() => form.Top);
             set => Invoke(() => form.Top = (int)value.Number);
         }
 
         public static Primitive Width
         {
-            get => Call(() => canvas.ClientSize.Width);
             set => Invoke(() => form.ClientSize = new Size((int)value.Number, form.ClientSize.Height));
         }
 
         public static Primitive Height
         {
-            get => Call(() => canvas.ClientSize.Height);
             set => Invoke(() => form.ClientSize = new Size(form.ClientSize.Width, (int)value.Number));
         }
 
         public static Primitive CanResize
         {
-            get => Call(() => form.FormBorderStyle == FormBorderStyle.Sizable);
             set => Invoke(() => form.FormBorderStyle = value ? FormBorderStyle.Sizable : FormBorderStyle.FixedSingle);
         }
 
@@ -142,33 +138,11 @@ namespace Microsoft.SmallBasic.Library
         internal static Font CurrentFont() =>
             new Font(fontName.ToString(), (float)System.Math.Max(1, fontSize.Number), GraphicsUnit.Pixel);
 
+        /// <summary>The colour of a name as the code writes it, in any case ("GREEN", "white"); black if unknown.</summary>
         internal static Color ToColor(Primitive name)
         {
-            string key = name.ToString();
-            lock (colors)
-            {
-                Color color;
-                if (!colors.TryGetValue(key, out color))
-                {
-                    color = Color.FromName(key);
-                    if (!color.IsKnownColor)
-                    {
-                        foreach (KnownColor known in Enum.GetValues(typeof(KnownColor)))
-                        {
-                            if (string.Equals(known.ToString(), key, StringComparison.OrdinalIgnoreCase))
-                            {
-                                color = Color.FromKnownColor(known);
-                            }
-                        }
-                    }
-                    if (!color.IsKnownColor)
-                    {
-                        color = key.StartsWith("#") ? ColorTranslator.FromHtml(key) : Color.Black;
-                    }
-                    colors[key] = color;
-                }
-                return color;
-            }
+            Color color;
+            return colors.TryGetValue(name.ToString(), out color) ? color : Color.Black;
         }
 
         /// <summary>Adds a control to the window's canvas, on the UI thread.</summary>
@@ -185,13 +159,6 @@ namespace Microsoft.SmallBasic.Library
             {
                 action();
             }
-        }
-
-        private static Primitive Call(Func<Primitive> read)
-        {
-            Primitive result = default(Primitive);
-            Invoke(() => result = read());
-            return result;
         }
 
         private static void Paint(Action<Graphics> draw)

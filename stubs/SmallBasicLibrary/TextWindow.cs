@@ -5,20 +5,22 @@ namespace Microsoft.SmallBasic.Library
 {
     public static class TextWindow
     {
-        private static Primitive foregroundColor = "Gray";
+        /// <summary>A terminal has no window to move: the position has no effect.</summary>
+        public static Primitive Top
+        {
+            set { }
+        }
 
-        /// <summary>A terminal has no window to move: the position is kept and has no effect.</summary>
-        public static Primitive Top { get; set; }
-
-        /// <summary>A terminal has no window to move: the position is kept and has no effect.</summary>
-        public static Primitive Left { get; set; }
+        /// <summary>A terminal has no window to move: the position has no effect.</summary>
+        public static Primitive Left
+        {
+            set { }
+        }
 
         public static Primitive ForegroundColor
         {
-            get => foregroundColor;
             set
             {
-                foregroundColor = value;
                 ConsoleColor color;
                 if (!Console.IsOutputRedirected && Enum.TryParse(value.ToString(), true, out color))
                 {
@@ -29,7 +31,6 @@ namespace Microsoft.SmallBasic.Library
 
         public static Primitive CursorTop
         {
-            get => Console.IsOutputRedirected ? 0 : Console.CursorTop;
             set
             {
                 if (!Console.IsOutputRedirected)
@@ -41,7 +42,6 @@ namespace Microsoft.SmallBasic.Library
 
         public static Primitive CursorLeft
         {
-            get => Console.IsOutputRedirected ? 0 : Console.CursorLeft;
             set
             {
                 if (!Console.IsOutputRedirected)
