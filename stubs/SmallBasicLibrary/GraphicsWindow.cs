@@ -20,9 +20,6 @@ namespace Microsoft.SmallBasic.Library
         private static Bitmap bitmap;
         private static bool dirty;
         private static Primitive backgroundColor = "White";
-        private static Primitive brushColor = "SlateBlue";
-        private static Primitive fontName = "Tahoma";
-        private static Primitive fontSize = 12;
 
         public static Primitive Title
         {
@@ -64,28 +61,16 @@ namespace Microsoft.SmallBasic.Library
             }
         }
 
-        public static Primitive BrushColor
-        {
-            get => brushColor;
-            set => brushColor = value;
-        }
+        public static Primitive BrushColor { get; set; } = "SlateBlue";
 
-        public static Primitive FontName
-        {
-            get => fontName;
-            set => fontName = value;
-        }
+        public static Primitive FontName { get; set; } = "Tahoma";
 
-        public static Primitive FontSize
-        {
-            get => fontSize;
-            set => fontSize = value;
-        }
+        public static Primitive FontSize { get; set; } = 12;
 
         public static void DrawText(Primitive x, Primitive y, Primitive text)
         {
             using (var font = CurrentFont())
-            using (var brush = new SolidBrush(ToColor(brushColor)))
+            using (var brush = new SolidBrush(ToColor(BrushColor)))
             {
                 Paint(g => g.DrawString(text.ToString(), font, brush, (float)x.Number, (float)y.Number));
             }
@@ -93,7 +78,7 @@ namespace Microsoft.SmallBasic.Library
 
         public static void FillRectangle(Primitive x, Primitive y, Primitive width, Primitive height)
         {
-            using (var brush = new SolidBrush(ToColor(brushColor)))
+            using (var brush = new SolidBrush(ToColor(BrushColor)))
             {
                 Paint(g => g.FillRectangle(brush, (float)x.Number, (float)y.Number, (float)width.Number, (float)height.Number));
             }
@@ -136,7 +121,7 @@ namespace Microsoft.SmallBasic.Library
         }
 
         internal static Font CurrentFont() =>
-            new Font(fontName.ToString(), (float)System.Math.Max(1, fontSize.Number), GraphicsUnit.Pixel);
+            new Font(FontName.ToString(), (float)System.Math.Max(1, FontSize.Number), GraphicsUnit.Pixel);
 
         /// <summary>The colour of a name as the code writes it, in any case ("GREEN", "white"); black if unknown.</summary>
         internal static Color ToColor(Primitive name)
