@@ -285,7 +285,7 @@ internal sealed partial class _SmallBasicProgram {
                 }
                 // The seeded state is drawn in white just right of the first drawing column, so
                 // the starting pattern is visible.
-                if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(curr_prop_stat, pixeldraw) == (Microsoft.SmallBasic.Library.Primitive)"F")) {
+                if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(next_prop_stat, pixeldraw) == (Microsoft.SmallBasic.Library.Primitive)"F")) {
                     Microsoft.SmallBasic.Library.GraphicsWindow.SetPixel(x - (Microsoft.SmallBasic.Library.Primitive)1d, y + pixeldraw, (Microsoft.SmallBasic.Library.Primitive)"white");
                     Microsoft.SmallBasic.Library.GraphicsWindow.SetPixel(x - (Microsoft.SmallBasic.Library.Primitive)2d, y + pixeldraw, (Microsoft.SmallBasic.Library.Primitive)"white");
                 }
