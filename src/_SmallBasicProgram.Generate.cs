@@ -316,55 +316,55 @@ internal sealed partial class _SmallBasicProgram {
                 // This turns the pixel counter back into a cycle number: (3 + offset − offset − 1)
                 // / 2 = 1 on the first step, rising by 1 each step.
                 op_iteration = (iteration - cycle_offset - (Microsoft.SmallBasic.Library.Primitive)1d) / (Microsoft.SmallBasic.Library.Primitive)2d;
-                aaa = (Microsoft.SmallBasic.Library.Primitive)1d;
+                gen_index = (Microsoft.SmallBasic.Library.Primitive)1d;
                 while (true) {
-                    if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((aaa <= (Microsoft.SmallBasic.Library.Primitive)500d))) {
+                    if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((gen_index <= (Microsoft.SmallBasic.Library.Primitive)500d))) {
                         break;
                     }
                     // Last cycle's result becomes this cycle's input. All decisions below read
                     // curr_prop_stat and write next_prop_stat, so a change made to one cell does
                     // not affect its neighbours within the same cycle.
-                    curr_prop_stat = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(next_prop_stat, aaa), curr_prop_stat, aaa);
-                    aaa += (Microsoft.SmallBasic.Library.Primitive)1d;
+                    curr_prop_stat = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(next_prop_stat, gen_index), curr_prop_stat, gen_index);
+                    gen_index += (Microsoft.SmallBasic.Library.Primitive)1d;
                 }
-                aaa = (Microsoft.SmallBasic.Library.Primitive)1d;
+                gen_index = (Microsoft.SmallBasic.Library.Primitive)1d;
                 while (true) {
-                    if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((aaa <= (Microsoft.SmallBasic.Library.Primitive)500d))) {
+                    if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((gen_index <= (Microsoft.SmallBasic.Library.Primitive)500d))) {
                         break;
                     }
                     // The border state is shifted the same way, so reticulation draws the borders
                     // from the previous cycle.
-                    lastborderstate = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(nextborderstate, aaa), lastborderstate, aaa);
-                    aaa += (Microsoft.SmallBasic.Library.Primitive)1d;
+                    lastborderstate = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(nextborderstate, gen_index), lastborderstate, gen_index);
+                    gen_index += (Microsoft.SmallBasic.Library.Primitive)1d;
                 }
-                aaa = (Microsoft.SmallBasic.Library.Primitive)1d;
+                gen_index = (Microsoft.SmallBasic.Library.Primitive)1d;
                 while (true) {
-                    if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((aaa <= (Microsoft.SmallBasic.Library.Primitive)500d))) {
+                    if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((gen_index <= (Microsoft.SmallBasic.Library.Primitive)500d))) {
                         break;
                     }
                     // Inactive-front marks last for one cycle only. They are set again only where
                     // a fire ends in this cycle.
-                    mark_inactive = Microsoft.SmallBasic.Library.Primitive.SetArrayValue((Microsoft.SmallBasic.Library.Primitive)"False", mark_inactive, aaa);
-                    aaa += (Microsoft.SmallBasic.Library.Primitive)1d;
+                    mark_inactive = Microsoft.SmallBasic.Library.Primitive.SetArrayValue((Microsoft.SmallBasic.Library.Primitive)"False", mark_inactive, gen_index);
+                    gen_index += (Microsoft.SmallBasic.Library.Primitive)1d;
                 }
-                aaa = (Microsoft.SmallBasic.Library.Primitive)1d;
+                gen_index = (Microsoft.SmallBasic.Library.Primitive)1d;
                 while (true) {
-                    if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((aaa <= (Microsoft.SmallBasic.Library.Primitive)3d))) {
+                    if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((gen_index <= (Microsoft.SmallBasic.Library.Primitive)3d))) {
                         break;
                     }
                     // The end cells are forced inactive again every cycle. This is only in the
                     // current state, so writes to next_prop_stat there are read back but
                     // overridden before they are acted on.
-                    curr_prop_stat = Microsoft.SmallBasic.Library.Primitive.SetArrayValue((Microsoft.SmallBasic.Library.Primitive)"A", curr_prop_stat, aaa);
-                    aaa += (Microsoft.SmallBasic.Library.Primitive)1d;
+                    curr_prop_stat = Microsoft.SmallBasic.Library.Primitive.SetArrayValue((Microsoft.SmallBasic.Library.Primitive)"A", curr_prop_stat, gen_index);
+                    gen_index += (Microsoft.SmallBasic.Library.Primitive)1d;
                 }
-                aaa = (Microsoft.SmallBasic.Library.Primitive)498d;
+                gen_index = (Microsoft.SmallBasic.Library.Primitive)498d;
                 while (true) {
-                    if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((aaa <= (Microsoft.SmallBasic.Library.Primitive)500d))) {
+                    if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((gen_index <= (Microsoft.SmallBasic.Library.Primitive)500d))) {
                         break;
                     }
-                    curr_prop_stat = Microsoft.SmallBasic.Library.Primitive.SetArrayValue((Microsoft.SmallBasic.Library.Primitive)"A", curr_prop_stat, aaa);
-                    aaa += (Microsoft.SmallBasic.Library.Primitive)1d;
+                    curr_prop_stat = Microsoft.SmallBasic.Library.Primitive.SetArrayValue((Microsoft.SmallBasic.Library.Primitive)"A", curr_prop_stat, gen_index);
+                    gen_index += (Microsoft.SmallBasic.Library.Primitive)1d;
                 }
                 curr_generator = (Microsoft.SmallBasic.Library.Primitive)1d;
                 while (true) {

@@ -261,7 +261,7 @@ internal sealed partial class _SmallBasicProgram
 
   private static Primitive iteration;
 
-  private static Primitive aaa;
+  private static Primitive gen_index;
 
   private static Primitive mark_inactive;
 
