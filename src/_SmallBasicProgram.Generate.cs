@@ -150,16 +150,14 @@ internal sealed partial class _SmallBasicProgram {
                 // Regular seeds start half a step in. For step 20 they are at 10, 30, 50 … 490.
                 i = Microsoft.SmallBasic.Library.Math.Round(step_size_px / (Microsoft.SmallBasic.Library.Primitive)2d);
                 while (true) {
-                    Microsoft.SmallBasic.Library.Primitive current = i;
-                    Microsoft.SmallBasic.Library.Primitive limit = (Microsoft.SmallBasic.Library.Primitive)500d;
                     // This mirrors a Small Basic For loop: a negative step counts down and stops
                     // below the limit, while a positive step counts up and stops above it.
                     if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((step_size_px < (Microsoft.SmallBasic.Library.Primitive)0d))) {
-                        if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((current >= limit))) {
+                        if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((i >= (Microsoft.SmallBasic.Library.Primitive)500d))) {
                             break;
                         }
                     }
-                    else if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((current <= limit))) {
+                    else if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((i <= (Microsoft.SmallBasic.Library.Primitive)500d))) {
                         break;
                     }
                     next_prop_stat = Microsoft.SmallBasic.Library.Primitive.SetArrayValue((Microsoft.SmallBasic.Library.Primitive)"F", next_prop_stat, i);
@@ -179,14 +177,12 @@ internal sealed partial class _SmallBasicProgram {
                 if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(halfstep_delay == (Microsoft.SmallBasic.Library.Primitive)"Y")) {
                     j = (Microsoft.SmallBasic.Library.Primitive)1d;
                     while (true) {
-                        Microsoft.SmallBasic.Library.Primitive current = j;
-                        Microsoft.SmallBasic.Library.Primitive limit = (Microsoft.SmallBasic.Library.Primitive)500d;
                         if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((step_size_px < (Microsoft.SmallBasic.Library.Primitive)0d))) {
-                            if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((current >= limit))) {
+                            if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((j >= (Microsoft.SmallBasic.Library.Primitive)500d))) {
                                 break;
                             }
                         }
-                        else if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((current <= limit))) {
+                        else if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((j <= (Microsoft.SmallBasic.Library.Primitive)500d))) {
                             break;
                         }
                         // This touches only the status and the irreversible flag. Any border, code
@@ -199,14 +195,12 @@ internal sealed partial class _SmallBasicProgram {
                 else {
                     j = (Microsoft.SmallBasic.Library.Primitive)1d;
                     while (true) {
-                        Microsoft.SmallBasic.Library.Primitive current = j;
-                        Microsoft.SmallBasic.Library.Primitive limit = (Microsoft.SmallBasic.Library.Primitive)500d;
                         if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((step_size_px < (Microsoft.SmallBasic.Library.Primitive)0d))) {
-                            if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((current >= limit))) {
+                            if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((j >= (Microsoft.SmallBasic.Library.Primitive)500d))) {
                                 break;
                             }
                         }
-                        else if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((current <= limit))) {
+                        else if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((j <= (Microsoft.SmallBasic.Library.Primitive)500d))) {
                             break;
                         }
                         next_prop_stat = Microsoft.SmallBasic.Library.Primitive.SetArrayValue((Microsoft.SmallBasic.Library.Primitive)"F", next_prop_stat, j);
