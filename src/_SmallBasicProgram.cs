@@ -314,66 +314,66 @@ internal sealed partial class _SmallBasicProgram
   internal static void _Main()
   {
     SmallBasicApplication.BeginProgram();
-    _SmallBasicProgram.version = "5.82 Retrograde";
+    version = "5.82 Retrograde";
     // Stored as text, since the debug test compares against the Small Basic strings "True" and
     // "False".
-    _SmallBasicProgram.debug = "False";
-    _SmallBasicProgram.generalbackgroundcolor = "Wheat";
-    _SmallBasicProgram.flammule_line_color = "FireBrick";
-    GraphicsWindow.BackgroundColor = _SmallBasicProgram.generalbackgroundcolor;
+    debug = "False";
+    generalbackgroundcolor = "Wheat";
+    flammule_line_color = "FireBrick";
+    GraphicsWindow.BackgroundColor = generalbackgroundcolor;
     GraphicsWindow.BrushColor = "Black";
     GraphicsWindow.CanResize = "True";
     GraphicsWindow.FontName = "Roboto";
-    GraphicsWindow.FontSize = 14d;
-    GraphicsWindow.Height = 750d;
-    GraphicsWindow.Left = 0d;
+    GraphicsWindow.FontSize = 14;
+    GraphicsWindow.Height = 750;
+    GraphicsWindow.Left = 0;
     GraphicsWindow.Title = "Flammulate Pattern Generator";
-    GraphicsWindow.Top = 0d;
-    GraphicsWindow.Width = 1200d;
+    GraphicsWindow.Top = 0;
+    GraphicsWindow.Width = 1200;
     // Background colours are kept as a 1-based array of ten entries, with four shades repeating in
     // order.
-    _SmallBasicProgram.bkgcolor[1d] = "White";
-    _SmallBasicProgram.bkgcolor[2d] = "Seashell";
-    _SmallBasicProgram.bkgcolor[3d] = "LightYellow";
-    _SmallBasicProgram.bkgcolor[4d] = "Ivory";
-    _SmallBasicProgram.bkgcolor[5d] = "White";
-    _SmallBasicProgram.bkgcolor[6d] = "Seashell";
-    _SmallBasicProgram.bkgcolor[7d] = "LightYellow";
-    _SmallBasicProgram.bkgcolor[8d] = "Ivory";
-    _SmallBasicProgram.bkgcolor[9d] = "White";
-    _SmallBasicProgram.bkgcolor[10d] = "Seashell";
+    bkgcolor[1] = "White";
+    bkgcolor[2] = "Seashell";
+    bkgcolor[3] = "LightYellow";
+    bkgcolor[4] = "Ivory";
+    bkgcolor[5] = "White";
+    bkgcolor[6] = "Seashell";
+    bkgcolor[7] = "LightYellow";
+    bkgcolor[8] = "Ivory";
+    bkgcolor[9] = "White";
+    bkgcolor[10] = "Seashell";
     // Generator codes are assigned before the image samples and controls are set up.
-    _SmallBasicProgram.assign_gen_code();
-    _SmallBasicProgram.load_image_samples();
-    _SmallBasicProgram.initcontrols();
+    assign_gen_code();
+    load_image_samples();
+    initcontrols();
     // The handler is attached after initcontrols, once the buttons exist.
-    Controls.ButtonClicked += new SmallBasicCallback(_SmallBasicProgram.onbuttonclick);
+    Controls.ButtonClicked += onbuttonclick;
     // The CR LF pair is built before initmessages runs, so it is ready for the message texts that
     // are assembled there.
-    _SmallBasicProgram.crlf = Text.GetCharacter(13d) + Text.GetCharacter(10d);
-    _SmallBasicProgram.initmessages();
+    crlf = Text.GetCharacter(13) + Text.GetCharacter(10);
+    initmessages();
     // The opening text is shown in a modal message before the window captions and parameters are
     // set up.
-    _SmallBasicProgram.curr_text = _SmallBasicProgram.opening;
-    GraphicsWindow.ShowMessage(_SmallBasicProgram.curr_text, "Oliva Shell Pattern Generator 5.82r");
-    _SmallBasicProgram.graph_win_caps();
+    curr_text = opening;
+    GraphicsWindow.ShowMessage(curr_text, "Oliva Shell Pattern Generator 5.82r");
+    graph_win_caps();
     // Parameters are initialised after the captions are drawn and before the loop starts taking
     // clicks.
-    _SmallBasicProgram.parameters_initialize();
+    parameters_initialize();
     // The main loop never ends. Clicks only record the button, and the work runs here, polled
     // every 100 ms.
     while (true)
     {
       // An empty button means no click is pending.
-      if ((Primitive)(_SmallBasicProgram.button != ""))
+      if (button != "")
       {
-        _SmallBasicProgram.checkbuttons();
+        checkbuttons();
         // Both are cleared only after checkbuttons returns, so one click is handled once and is
         // not seen again on the next poll.
-        _SmallBasicProgram.button = "";
-        _SmallBasicProgram.buttoncap = "";
+        button = "";
+        buttoncap = "";
       }
-      Program.Delay(100d);
+      Program.Delay(100);
     }
   }
 
@@ -385,28 +385,28 @@ internal sealed partial class _SmallBasicProgram
   {
     // The "F" state is staged in next_prop_stat, so it is the next state rather than the one read
     // during the current step.
-    _SmallBasicProgram.next_prop_stat[_SmallBasicProgram.whichgen] = "F";
+    next_prop_stat[whichgen] = "F";
     // The generator's own code is copied into actcode, so actcode[whichgen] matches
     // gencode[whichgen] from activation on.
-    _SmallBasicProgram.actcode[_SmallBasicProgram.whichgen] = _SmallBasicProgram.gencode[_SmallBasicProgram.whichgen];
+    actcode[whichgen] = gencode[whichgen];
     // The border state is also staged, set to "B" for the next step.
-    _SmallBasicProgram.nextborderstate[_SmallBasicProgram.whichgen] = "B";
-    _SmallBasicProgram.cycle_activated[_SmallBasicProgram.whichgen] = _SmallBasicProgram.op_iteration;
+    nextborderstate[whichgen] = "B";
+    cycle_activated[whichgen] = op_iteration;
     // The generator stops firing at the iteration it was activated plus its required fire cycles;
     // for example, activated at op_iteration 40 with required_fire_cycles 12, last_fire_cycle is
     // 52.
-    _SmallBasicProgram.last_fire_cycle[_SmallBasicProgram.whichgen] = _SmallBasicProgram.op_iteration + _SmallBasicProgram.required_fire_cycles[_SmallBasicProgram.whichgen];
+    last_fire_cycle[whichgen] = op_iteration + required_fire_cycles[whichgen];
     // The generator stores its own index here, marking it as one whose fire period is to be
     // checked for expiry.
-    _SmallBasicProgram.monitor_fire_expired[_SmallBasicProgram.whichgen] = _SmallBasicProgram.whichgen;
+    monitor_fire_expired[whichgen] = whichgen;
     // debug holds the text "True" or "False", and only "True" counts as true here, so with the
     // default "False" this block never runs.
-    if ((Primitive)(_SmallBasicProgram.debug))
+    if (debug)
     {
       // waitkey is set before the call, so the message routine pauses for the user in debug runs.
-      _SmallBasicProgram.waitkey = "True";
-      _SmallBasicProgram.message_00 = "Line 1993 - Just activated new F generator with - ActCode [" + _SmallBasicProgram.whichgen + "] = >" + _SmallBasicProgram.actcode[_SmallBasicProgram.whichgen] + "< from GenCode " + _SmallBasicProgram.gencode[_SmallBasicProgram.whichgen];
-      _SmallBasicProgram.message_0_0_and_wait();
+      waitkey = "True";
+      message_00 = "Line 1993 - Just activated new F generator with - ActCode [" + whichgen + "] = >" + actcode[whichgen] + "< from GenCode " + gencode[whichgen];
+      message_0_0_and_wait();
     }
   }
 }
