@@ -1,49 +1,47 @@
 using Microsoft.SmallBasic.Library;
 using Win = Microsoft.SmallBasic.Library.GraphicsWindow;
 using T = Microsoft.SmallBasic.Library.TextWindow;
-using Sh = Microsoft.SmallBasic.Library.Shapes;
 using C = Microsoft.SmallBasic.Library.Controls;
 
 internal sealed partial class _SmallBasicProgram
 {
-///<Summary>manage_reticulation</Summary>
 internal static void manage_reticulation()
 {
 // A generator whose current state is "A" is always marked "*" in the next border state, before any
 // neighbour rules run.
-if (Primitive.ConvertToBoolean(Primitive.GetArrayValue(curr_prop_stat, this_generator) == "A"))
+if (Primitive.GetArrayValue(curr_prop_stat, this_generator) == "A")
 {
 nextborderstate = Primitive.SetArrayValue("*", nextborderstate, this_generator);
 }
-else if (Primitive.ConvertToBoolean(Primitive.op_Or(Primitive.GetArrayValue(curr_prop_stat, this_generator) == "F", chevsurv == "Y")))
+else if (Primitive.GetArrayValue(curr_prop_stat, this_generator) == "F" || chevsurv == "Y")
 {
 // Only "D" or "B" in the last border state lets activity move downward. The rules read
 // lastborderstate but write nextborderstate, so writes in this call never change what it reads.
-if (Primitive.ConvertToBoolean(Primitive.op_Or(Primitive.GetArrayValue(lastborderstate, this_generator) == "D", Primitive.GetArrayValue(lastborderstate, this_generator) == "B")))
+if (Primitive.GetArrayValue(lastborderstate, this_generator) == "D" || Primitive.GetArrayValue(lastborderstate, this_generator) == "B")
 {
-if (Primitive.ConvertToBoolean(debug))
+if (debug)
 {
 T.CursorTop = 0;
 T.CursorLeft = 29;
-T.Write(((Primitive)"PROPAGATION DOWN - LastBorderState - 1 ") + (Primitive.GetArrayValue(lastborderstate, this_generator - 1)));
-T.Write(((Primitive)" - LastBorderState ") + (Primitive.GetArrayValue(lastborderstate, this_generator)));
-T.Write(((Primitive)" - LastBorderState + 1 ") + (Primitive.GetArrayValue(lastborderstate, this_generator + 1)));
+T.Write("PROPAGATION DOWN - LastBorderState - 1 " + Primitive.GetArrayValue(lastborderstate, this_generator - 1));
+T.Write(" - LastBorderState " + Primitive.GetArrayValue(lastborderstate, this_generator));
+T.Write(" - LastBorderState + 1 " + Primitive.GetArrayValue(lastborderstate, this_generator + 1));
 }
-if (Primitive.ConvertToBoolean(Primitive.GetArrayValue(lastborderstate, this_generator + 1) == "*"))
+if (Primitive.GetArrayValue(lastborderstate, this_generator + 1) == "*")
 {
 nextborderstate = Primitive.SetArrayValue("*", nextborderstate, this_generator);
-if (Primitive.ConvertToBoolean(Primitive.GetArrayValue(nextborderstate, this_generator + 1) == "*"))
+if (Primitive.GetArrayValue(nextborderstate, this_generator + 1) == "*")
 {
 // The neighbour below had just been marked "*", so it is relabelled "D". If it held "U" it becomes
 // "B", carrying both directions.
 nextborderstate = Primitive.SetArrayValue("D", nextborderstate, this_generator + 1);
 }
-else if (Primitive.ConvertToBoolean(Primitive.GetArrayValue(nextborderstate, this_generator + 1) == "U"))
+else if (Primitive.GetArrayValue(nextborderstate, this_generator + 1) == "U")
 {
 nextborderstate = Primitive.SetArrayValue("B", nextborderstate, this_generator + 1);
 }
 }
-else if (Primitive.ConvertToBoolean(Primitive.GetArrayValue(lastborderstate, this_generator + 1) == "U"))
+else if (Primitive.GetArrayValue(lastborderstate, this_generator + 1) == "U")
 {
 nextborderstate = Primitive.SetArrayValue("U", nextborderstate, this_generator);
 // A "U" below swaps with this cell: this cell takes "U" and the one below takes "D", so the two
@@ -57,29 +55,29 @@ nothing();
 }
 // This check is separate from the downward one, so a "B" cell runs both the down and the up
 // propagation in the same call.
-if (Primitive.ConvertToBoolean(Primitive.op_Or(Primitive.GetArrayValue(lastborderstate, this_generator) == "U", Primitive.GetArrayValue(lastborderstate, this_generator) == "B")))
+if (Primitive.GetArrayValue(lastborderstate, this_generator) == "U" || Primitive.GetArrayValue(lastborderstate, this_generator) == "B")
 {
-if (Primitive.ConvertToBoolean(debug))
+if (debug)
 {
 T.CursorTop = 0;
 T.CursorLeft = 29;
-T.Write(((Primitive)"PROPAGATION UP - LastBorderState - 1 ") + (Primitive.GetArrayValue(lastborderstate, this_generator - 1)));
-T.Write(((Primitive)" - LastBorderState ") + (Primitive.GetArrayValue(lastborderstate, this_generator)));
-T.Write(((Primitive)" - LastBorderState + 1 ") + (Primitive.GetArrayValue(lastborderstate, this_generator + 1)));
+T.Write("PROPAGATION UP - LastBorderState - 1 " + Primitive.GetArrayValue(lastborderstate, this_generator - 1));
+T.Write(" - LastBorderState " + Primitive.GetArrayValue(lastborderstate, this_generator));
+T.Write(" - LastBorderState + 1 " + Primitive.GetArrayValue(lastborderstate, this_generator + 1));
 }
-if (Primitive.ConvertToBoolean(Primitive.GetArrayValue(lastborderstate, this_generator - 1) == "*"))
+if (Primitive.GetArrayValue(lastborderstate, this_generator - 1) == "*")
 {
 nextborderstate = Primitive.SetArrayValue("*", nextborderstate, this_generator);
-if (Primitive.ConvertToBoolean(Primitive.GetArrayValue(nextborderstate, this_generator - 1) == "*"))
+if (Primitive.GetArrayValue(nextborderstate, this_generator - 1) == "*")
 {
 nextborderstate = Primitive.SetArrayValue("U", nextborderstate, this_generator - 1);
 }
-else if (Primitive.ConvertToBoolean(Primitive.GetArrayValue(nextborderstate, this_generator - 1) == "D"))
+else if (Primitive.GetArrayValue(nextborderstate, this_generator - 1) == "D")
 {
 nextborderstate = Primitive.SetArrayValue("B", nextborderstate, this_generator - 1);
 }
 }
-else if (Primitive.ConvertToBoolean(Primitive.GetArrayValue(lastborderstate, this_generator - 1) == "D"))
+else if (Primitive.GetArrayValue(lastborderstate, this_generator - 1) == "D")
 {
 nextborderstate = Primitive.SetArrayValue("U", nextborderstate, this_generator - 1);
 // This mirrors the downward swap: the cell above takes "U" and this cell takes "D".
@@ -92,7 +90,6 @@ nothing();
 }
 }
 }
-///<Summary>message_0_0_and_wait</Summary>
 internal static void message_0_0_and_wait()
 {
 T.CursorTop = 0;
@@ -105,23 +102,20 @@ T.CursorLeft = 0;
 T.Write(message_00);
 // This compares against the text "True", so only that exact string makes the program wait for
 // input.
-if (Primitive.ConvertToBoolean(waitkey == "True"))
+if (waitkey == "True")
 {
 T.Read();
 }
 }
-///<Summary>nothing</Summary>
 internal static void nothing()
 {
 }
-///<Summary>onbuttonclick</Summary>
 internal static void onbuttonclick()
 {
 // This only records which button was pressed and its caption. Acting on it happens elsewhere.
 button = C.LastClickedButton;
 buttoncap = C.GetButtonCaption(button);
 }
-///<Summary>parameters_initialize</Summary>
 internal static void parameters_initialize()
 {
 min_wait_cycles = 0;
@@ -163,19 +157,18 @@ Win.DrawText(540, 570, range_inhib);
 Win.DrawText(540, 610, chevsurv);
 Win.DrawText(540, 650, max_passes);
 }
-///<Summary>propagate_f_state</Summary>
 internal static void propagate_f_state()
 {
 // A cell that is already "F" keeps its colour. Only a cell newly turned to "F" takes the flammule
 // line colour.
-if (Primitive.ConvertToBoolean(Primitive.GetArrayValue(next_prop_stat, whichgen) != "F"))
+if (Primitive.GetArrayValue(next_prop_stat, whichgen) != "F")
 {
 whichcolor = Primitive.SetArrayValue(flammule_line_color, whichcolor, whichgen);
 }
 next_prop_stat = Primitive.SetArrayValue("F", next_prop_stat, whichgen);
 // Only a waiting ("W") neighbour can be recruited. It inherits this cell's activation code and its
 // timing values, so both fire as one front with the same clock. Its wait count is reset to 0.
-if (Primitive.ConvertToBoolean(Primitive.GetArrayValue(next_prop_stat, whichgen - 1) == "W"))
+if (Primitive.GetArrayValue(next_prop_stat, whichgen - 1) == "W")
 {
 whichcolor = Primitive.SetArrayValue(flammule_line_color, whichcolor, whichgen);
 next_prop_stat = Primitive.SetArrayValue("F", next_prop_stat, whichgen - 1);
@@ -185,14 +178,14 @@ cycle_activated = Primitive.SetArrayValue(Primitive.GetArrayValue(cycle_activate
 last_fire_cycle = Primitive.SetArrayValue(Primitive.GetArrayValue(last_fire_cycle, whichgen), last_fire_cycle, whichgen - 1);
 monitor_fire_expired = Primitive.SetArrayValue(Primitive.GetArrayValue(monitor_fire_expired, whichgen), monitor_fire_expired, whichgen - 1);
 }
-else if (Primitive.ConvertToBoolean(Primitive.op_And(debug, whichgen < 76)))
+else if (debug && whichgen < 76)
 {
 T.CursorTop = 0;
 T.CursorLeft = 29;
-T.Write(((Primitive)"Line 1750 - Generator above is ") + (Primitive.GetArrayValue(next_prop_stat, whichgen - 1)) + ((Primitive)"! "));
+T.Write("Line 1750 - Generator above is " + Primitive.GetArrayValue(next_prop_stat, whichgen - 1) + "! ");
 T.Write("Can't propagate UP!");
 }
-if (Primitive.ConvertToBoolean(Primitive.GetArrayValue(next_prop_stat, whichgen + 1) == "W"))
+if (Primitive.GetArrayValue(next_prop_stat, whichgen + 1) == "W")
 {
 whichcolor = Primitive.SetArrayValue(flammule_line_color, whichcolor, whichgen);
 next_prop_stat = Primitive.SetArrayValue("F", next_prop_stat, whichgen + 1);
@@ -202,52 +195,50 @@ cycle_activated = Primitive.SetArrayValue(Primitive.GetArrayValue(cycle_activate
 last_fire_cycle = Primitive.SetArrayValue(Primitive.GetArrayValue(last_fire_cycle, whichgen), last_fire_cycle, whichgen + 1);
 monitor_fire_expired = Primitive.SetArrayValue(Primitive.GetArrayValue(monitor_fire_expired, whichgen), monitor_fire_expired, whichgen + 1);
 }
-else if (Primitive.ConvertToBoolean(Primitive.op_And(debug, whichgen < 76)))
+else if (debug && whichgen < 76)
 {
 T.CursorTop = 0;
 T.CursorLeft = 29;
-T.Write(((Primitive)"Line 1790 Generator below is ") + (Primitive.GetArrayValue(next_prop_stat, whichgen + 1)) + ((Primitive)"! "));
+T.Write("Line 1790 Generator below is " + Primitive.GetArrayValue(next_prop_stat, whichgen + 1) + "! ");
 T.Write("Can't propagate DOWN!");
 }
 }
-///<Summary>randomize_last_wait_cycle</Summary>
 internal static void randomize_last_wait_cycle()
 {
 // One call takes one step of the rotation SHORT, MEDIUM_U, LONG, MEDIUM_D and uses that step's
 // range. For required_wait_cycles = 50 the "SHORT" step gives low_range 1 and high_range 10.
-if (Primitive.ConvertToBoolean(initial_wait == "SHORT"))
+if (initial_wait == "SHORT")
 {
 initial_wait = "MEDIUM_U";
 low_range = 1;
-high_range = Math.Round(Primitive.GetArrayValue(required_wait_cycles, whichgen) * (0.200));
+high_range = Math.Round(Primitive.GetArrayValue(required_wait_cycles, whichgen) * 0.2);
 }
-else if (Primitive.ConvertToBoolean(initial_wait == "MEDIUM_U"))
+else if (initial_wait == "MEDIUM_U")
 {
 initial_wait = "LONG";
-low_range = Math.Round(Primitive.GetArrayValue(required_wait_cycles, whichgen) * (0.400));
-high_range = Math.Round(Primitive.GetArrayValue(required_wait_cycles, whichgen) * (0.600));
+low_range = Math.Round(Primitive.GetArrayValue(required_wait_cycles, whichgen) * 0.4);
+high_range = Math.Round(Primitive.GetArrayValue(required_wait_cycles, whichgen) * 0.6);
 }
-else if (Primitive.ConvertToBoolean(initial_wait == "LONG"))
+else if (initial_wait == "LONG")
 {
 initial_wait = "MEDIUM_D";
-low_range = Math.Round(Primitive.GetArrayValue(required_wait_cycles, whichgen) * (0.600));
-high_range = Math.Round(Primitive.GetArrayValue(required_wait_cycles, whichgen) * (0.800));
+low_range = Math.Round(Primitive.GetArrayValue(required_wait_cycles, whichgen) * 0.6);
+high_range = Math.Round(Primitive.GetArrayValue(required_wait_cycles, whichgen) * 0.8);
 }
-else if (Primitive.ConvertToBoolean(initial_wait == "MEDIUM_D"))
+else if (initial_wait == "MEDIUM_D")
 {
 initial_wait = "SHORT";
-low_range = Math.Round(Primitive.GetArrayValue(required_wait_cycles, whichgen) * (0.400));
-high_range = Math.Round(Primitive.GetArrayValue(required_wait_cycles, whichgen) * (0.600));
+low_range = Math.Round(Primitive.GetArrayValue(required_wait_cycles, whichgen) * 0.4);
+high_range = Math.Round(Primitive.GetArrayValue(required_wait_cycles, whichgen) * 0.6);
 }
 // The draw is repeated until it reaches low_range, so the result lies from low_range to high_range.
 do
 {
 curwaitcyclesthisgen = Math.GetRandomNumber(high_range);
 }
-while (Primitive.ConvertToBoolean(curwaitcyclesthisgen < low_range));
+while (curwaitcyclesthisgen < low_range);
 last_wait_cycle = Primitive.SetArrayValue(curwaitcyclesthisgen, last_wait_cycle, whichgen);
 }
-///<Summary>reset_and_show_controls</Summary>
 internal static void reset_and_show_controls()
 {
 Win.BrushColor = Win.BackgroundColor;
