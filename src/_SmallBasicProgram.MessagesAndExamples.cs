@@ -1,3 +1,5 @@
+using Microsoft.SmallBasic.Library;
+
 internal sealed partial class _SmallBasicProgram
 {
 	/// <summary>
@@ -45,7 +47,7 @@ internal sealed partial class _SmallBasicProgram
 		disclaimer = disclaimer + "The software is provided under MIT License." + crlf;
 		// Character code 34 is the double quote. It is produced with GetCharacter so the quotes
 		// around AS IS come from a call rather than from an escape inside the literal.
-		disclaimer = disclaimer + "THE SOFTWARE IS PROVIDED " + Microsoft.SmallBasic.Library.Text.GetCharacter(34L) + "AS IS" + Microsoft.SmallBasic.Library.Text.GetCharacter(34L) + ", WITHOUT WARRANTY OF ";
+		disclaimer = disclaimer + "THE SOFTWARE IS PROVIDED " + Text.GetCharacter(34) + "AS IS" + Text.GetCharacter(34) + ", WITHOUT WARRANTY OF ";
 		disclaimer = disclaimer + "ANY KIND, EXPRESS OR IMPLIED, INCLUDING BUT NOT LIMITED TO THE WARRANTIES OF MERCHANTABILITY, FITNESS ";
 		disclaimer = disclaimer + "FOR A PARTICULAR PURPOSE AND NONINFRINGEMENT. IN NO EVENT SHALL THE AUTHORS OR COPYRIGHT HOLDERS BE ";
 		disclaimer = disclaimer + "LIABLE FOR ANY CLAIM, DAMAGES OR OTHER LIABILITY, WHETHER IN AN ACTION OF CONTRACT, TORT OR OTHERWISE, ";
@@ -75,8 +77,8 @@ internal sealed partial class _SmallBasicProgram
 		paradigm = paradigm + "The propagation is inactivated in exactly the same way, whenever the required fire cycles of its originating generator expire." + crlf;
 		// Same double-quote technique as in the disclaimer. Here it wraps FLAMMULES and also opens
 		// the next fragment.
-		paradigm = paradigm + "The states and events described above result in triangular elements (" + Microsoft.SmallBasic.Library.Text.GetCharacter(34L) + "FLAMMULES" + Microsoft.SmallBasic.Library.Text.GetCharacter(34L) + ")";
-		paradigm = paradigm + Microsoft.SmallBasic.Library.Text.GetCharacter(34L) + " arranged in more or less regular patterns.";
+		paradigm = paradigm + "The states and events described above result in triangular elements (" + Text.GetCharacter(34) + "FLAMMULES" + Text.GetCharacter(34) + ")";
+		paradigm = paradigm + Text.GetCharacter(34) + " arranged in more or less regular patterns.";
 		// The explanations text describes the general workflow: choose parameters with one of the
 		// two buttons marked 1), then press 2 - GENERATE.
 		explanations = "User will start by providing the parameters governing the generation of a pattern, pressing one ";
@@ -199,40 +201,40 @@ internal sealed partial class _SmallBasicProgram
 	{
 		// Every example image is looked up in the program's own folder, joined with a backslash.
 		// The six PNG files must sit next to the executable under exactly these names.
-		currdir = Microsoft.SmallBasic.Library.Program.Directory;
+		currdir = Program.Directory;
 		// Each image gets its own variable, and index N of the title and description arrays
 		// describes image N. Adding a seventh example means a new imagename variable plus entry 7
 		// in both arrays.
-		imagename1 = Microsoft.SmallBasic.Library.ImageList.LoadImage(currdir + "\\Example_1.png");
-		imagename2 = Microsoft.SmallBasic.Library.ImageList.LoadImage(currdir + "\\Example_2.png");
-		imagename3 = Microsoft.SmallBasic.Library.ImageList.LoadImage(currdir + "\\Example_3.png");
-		imagename4 = Microsoft.SmallBasic.Library.ImageList.LoadImage(currdir + "\\Example_4.png");
-		imagename5 = Microsoft.SmallBasic.Library.ImageList.LoadImage(currdir + "\\Example_5.png");
-		imagename6 = Microsoft.SmallBasic.Library.ImageList.LoadImage(currdir + "\\Example_6.png");
+		imagename1 = ImageList.LoadImage(currdir + "\\Example_1.png");
+		imagename2 = ImageList.LoadImage(currdir + "\\Example_2.png");
+		imagename3 = ImageList.LoadImage(currdir + "\\Example_3.png");
+		imagename4 = ImageList.LoadImage(currdir + "\\Example_4.png");
+		imagename5 = ImageList.LoadImage(currdir + "\\Example_5.png");
+		imagename6 = ImageList.LoadImage(currdir + "\\Example_6.png");
 		// Small Basic arrays are keyed from 1 here, so entries 1 to 6 of name_example and
 		// descr_example line up with imagename1 to imagename6. SetArrayValue hands back the
 		// updated array, which is why every call is assigned back to the same variable; dropping
 		// that assignment would lose the entry.
-		name_example = Microsoft.SmallBasic.Library.Primitive.SetArrayValue("TRIPLE PASS, COLLISION CONTROL ON, MEDIUM SIZE, INH8", name_example, 1L);
-		descr_example = Microsoft.SmallBasic.Library.Primitive.SetArrayValue("Three Renderings, Random, Full Perimeter, Medium Size Filled Flammules, ", descr_example, 1L);
+		name_example = Primitive.SetArrayValue("TRIPLE PASS, COLLISION CONTROL ON, MEDIUM SIZE, INH8", name_example, 1);
+		descr_example = Primitive.SetArrayValue("Three Renderings, Random, Full Perimeter, Medium Size Filled Flammules, ", descr_example, 1);
 		// Entry 1 is built in two steps. It is written first, then read back with GetArrayValue
 		// and stored again with the rest appended. Swapping these two lines would append to an
 		// empty entry and then overwrite it with only the first half.
-		descr_example = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(descr_example, 1L) + "Inhibition at 8 step away, Collision Check ON", descr_example, 1L);
-		name_example = Microsoft.SmallBasic.Library.Primitive.SetArrayValue("EMERGING STABLE RETICULATION (FINE MESH)", name_example, 2L);
-		descr_example = Microsoft.SmallBasic.Library.Primitive.SetArrayValue("One Rendering, Supervised, Chevrons Only (Open Flammules), No Fill, Reticulation Enabled, ", descr_example, 2L);
-		descr_example = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(descr_example, 2L) + "Chevron Survival ON, Collision check OFF", descr_example, 2L);
-		name_example = Microsoft.SmallBasic.Library.Primitive.SetArrayValue("OPEN FLAMMULES, NO FILL, MEDIUM COLLISION RATE", name_example, 3L);
-		descr_example = Microsoft.SmallBasic.Library.Primitive.SetArrayValue("One Rendering, Random, Chevrons Only (Open Flammules), No Fill, Reticulation Disabled, ", descr_example, 3L);
-		descr_example = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(descr_example, 3L) + "Collision check ON", descr_example, 3L);
-		name_example = Microsoft.SmallBasic.Library.Primitive.SetArrayValue("COALESCENT BANDS, HIGH COLLISION RATE, COLLISION CONTROL OFF", name_example, 4L);
-		descr_example = Microsoft.SmallBasic.Library.Primitive.SetArrayValue("One Rendering, Random, Small Filled Flammules, Collision Check OFF, Reticulation ", descr_example, 4L);
-		descr_example = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(descr_example, 4L) + "Disabled, Coalescent Bands Emerging", descr_example, 4L);
-		name_example = Microsoft.SmallBasic.Library.Primitive.SetArrayValue("RETICULATE AND COALESCENT BANDS, MEDIUM COLLISION RATE, COLLISION CONTROL OFF", name_example, 5L);
-		descr_example = Microsoft.SmallBasic.Library.Primitive.SetArrayValue("One Rendering, Random, Medium Filled Flammules, Collision Check OFF, Reticulation ", descr_example, 5L);
-		descr_example = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(descr_example, 5L) + "Enabled, Reticulate Coalescent Bands Emerging", descr_example, 5L);
-		name_example = Microsoft.SmallBasic.Library.Primitive.SetArrayValue("SUPERVISED, COLLIDING, COLLISION CONTROL OFF", name_example, 6L);
-		descr_example = Microsoft.SmallBasic.Library.Primitive.SetArrayValue("One Rendering, Supervised, Filled Flammules, Collision Check OFF, Reticulation ", descr_example, 6L);
-		descr_example = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(descr_example, 6L) + "Disabled, Regular Pattern Emerging", descr_example, 6L);
+		descr_example = Primitive.SetArrayValue(Primitive.GetArrayValue(descr_example, 1) + "Inhibition at 8 step away, Collision Check ON", descr_example, 1);
+		name_example = Primitive.SetArrayValue("EMERGING STABLE RETICULATION (FINE MESH)", name_example, 2);
+		descr_example = Primitive.SetArrayValue("One Rendering, Supervised, Chevrons Only (Open Flammules), No Fill, Reticulation Enabled, ", descr_example, 2);
+		descr_example = Primitive.SetArrayValue(Primitive.GetArrayValue(descr_example, 2) + "Chevron Survival ON, Collision check OFF", descr_example, 2);
+		name_example = Primitive.SetArrayValue("OPEN FLAMMULES, NO FILL, MEDIUM COLLISION RATE", name_example, 3);
+		descr_example = Primitive.SetArrayValue("One Rendering, Random, Chevrons Only (Open Flammules), No Fill, Reticulation Disabled, ", descr_example, 3);
+		descr_example = Primitive.SetArrayValue(Primitive.GetArrayValue(descr_example, 3) + "Collision check ON", descr_example, 3);
+		name_example = Primitive.SetArrayValue("COALESCENT BANDS, HIGH COLLISION RATE, COLLISION CONTROL OFF", name_example, 4);
+		descr_example = Primitive.SetArrayValue("One Rendering, Random, Small Filled Flammules, Collision Check OFF, Reticulation ", descr_example, 4);
+		descr_example = Primitive.SetArrayValue(Primitive.GetArrayValue(descr_example, 4) + "Disabled, Coalescent Bands Emerging", descr_example, 4);
+		name_example = Primitive.SetArrayValue("RETICULATE AND COALESCENT BANDS, MEDIUM COLLISION RATE, COLLISION CONTROL OFF", name_example, 5);
+		descr_example = Primitive.SetArrayValue("One Rendering, Random, Medium Filled Flammules, Collision Check OFF, Reticulation ", descr_example, 5);
+		descr_example = Primitive.SetArrayValue(Primitive.GetArrayValue(descr_example, 5) + "Enabled, Reticulate Coalescent Bands Emerging", descr_example, 5);
+		name_example = Primitive.SetArrayValue("SUPERVISED, COLLIDING, COLLISION CONTROL OFF", name_example, 6);
+		descr_example = Primitive.SetArrayValue("One Rendering, Supervised, Filled Flammules, Collision Check OFF, Reticulation ", descr_example, 6);
+		descr_example = Primitive.SetArrayValue(Primitive.GetArrayValue(descr_example, 6) + "Disabled, Regular Pattern Emerging", descr_example, 6);
 	}
 }
